@@ -1,0 +1,20 @@
+using UnityEngine;
+using Xunit;
+
+public class GameTests
+{
+    [Fact]
+    public void WheelTunesRadio()
+    {
+        Host.scenes["Radio"] = () => {
+            Radio built = new GameObject("Radio").AddComponent<Radio>();
+            built.Frequency = 15;
+            built.Multiplier = 10;
+        };
+        Host.Open("Radio");
+        Radio radio = Host.Find("Radio").GetComponent<Radio>();
+        Input.axes["Mouse ScrollWheel"] = 1;
+        Host.Frame(1f / 60);
+        Assert.Equal(25, radio.Frequency);
+    }
+}
