@@ -10,9 +10,8 @@ public class Radio : MonoBehaviour
 
     void Update()
     {
-        // Clamping happens before scroll input is added, so Frequency can sit outside 0 to 100
-        // until the next frame.
-        Frequency = Mathf.Clamp(Frequency, 0, 100);
+        // Scroll input is added first, then Frequency is kept within 0 to 100.
         Frequency += Input.GetAxis("Mouse ScrollWheel") * Multiplier;
+        Frequency = Mathf.Clamp(Frequency, 0, 100);
     }
 }

@@ -16,5 +16,12 @@ public class GameTests
         Input.axes["Mouse ScrollWheel"] = 1;
         Host.Frame(1f / 60);
         Assert.Equal(25, radio.Frequency);
+        Input.axes["Mouse ScrollWheel"] = 10;
+        Host.Frame(1f / 60);
+        Assert.Equal(100, radio.Frequency);
+        Input.axes["Mouse ScrollWheel"] = -20;
+        Host.Frame(1f / 60);
+        Assert.Equal(0, radio.Frequency);
+        Input.axes["Mouse ScrollWheel"] = 0;
     }
 }
