@@ -111,7 +111,7 @@ namespace UnityEngine
         {
             get
             {
-                double ex = Math.Asin(Math.Clamp(-2 * (y * z - w * x), -1, 1));
+                double ex = Math.Asin(Math.Clamp(2 * (w * x - y * z), -1, 1));
                 double ey = Math.Atan2(2 * (x * z + w * y), 1 - 2 * (x * x + y * y));
                 double ez = Math.Atan2(2 * (x * y + w * z), 1 - 2 * (x * x + z * z));
                 return new Vector3(Degrees(ex), Degrees(ey), Degrees(ez));
