@@ -338,6 +338,8 @@ public static class Game
             new PipeManager.Valve { ValveScript = valve1, SteamPuffs = Make("Steam1") },
             new PipeManager.Valve { ValveScript = valve2, SteamPuffs = Make("Steam2") }
         };
+        pipes.Valves[0].SteamPuffs.SetActive(false);
+        pipes.Valves[1].SteamPuffs.SetActive(false);
         pipes.door = NewDoor("PipeDoor");
 
         TV tv = Make("TV").AddComponent<TV>();
