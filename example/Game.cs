@@ -8,7 +8,6 @@ using System.Globalization;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.PostProcessing;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 public static class Game
