@@ -19,7 +19,7 @@ public class TV : MonoBehaviour
     {
         mat.SetTextureOffset("_MainTex", new Vector2(count, 0));
         count = count + 0.1f;
-        spotlight.intensity = 2.5f + Random.Range(-2, 2);
+        spotlight.intensity = 2.5f + Random.Range(-2f, 2f);
     }
 
     

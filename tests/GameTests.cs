@@ -333,7 +333,7 @@ public class GameTests
             Run(Frame);
             Assert.Equal(0.002f, Math.Abs(ghost.position.y - y), 4);
             Assert.Equal(i == 0 ? 0 : 0.1f, screen.mainTextureOffset.x - offset, 3);
-            Assert.InRange(Get<Light>("Spotlight").intensity, 0.5f, 3.5f);
+            Assert.InRange(Get<Light>("Spotlight").intensity, 0.5f, 4.5f);
             Assert.True(Math.Abs(rat.velocity.x) <= 2 && Math.Abs(rat.velocity.z) <= 0.2f);
             Assert.True(Math.Abs(roach.velocity.x) <= 1 && Math.Abs(roach.velocity.z) <= 1);
             float speed = (float)Math.Sqrt(roach.velocity.x * roach.velocity.x + roach.velocity.z * roach.velocity.z);
