@@ -108,7 +108,7 @@ public class GrabObject : MonoBehaviour
             safe.unlocked = true;
             // The contents spawn at SpawnPosition offset from the safe, tilted -45 degrees on x,
             // under the room root of the safe's dimension, so they show and hide with that room.
-            Instantiate(safe.contents, safe.SpawnPosition + safe.transform.position, Quaternion.Euler(-45,0,0), dimensions.Dimensions[(int)safe.dimension].RoomRoot.transform);
+            Instantiate(safe.contents, safe.SpawnPosition + safe.transform.position, Quaternion.Euler(-45,0,0), dimensions.Dimensions[safe.dimension].RoomRoot.transform);
         }
     }
 }
