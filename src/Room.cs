@@ -29,7 +29,7 @@ public class Room : MonoBehaviour
 
     public PostProcessingBehaviour ppb;
 
-    float result1, result2;
+    float staticAlpha, distortion;
 
     public Texture2D floor1;
     public Texture2D floor2;
@@ -129,28 +129,28 @@ public class Room : MonoBehaviour
                 }
 
                 // For range 20 to 40 at frequency 36, dif is 6, so the static alpha targets 0.2
-                // and result2 about 0.86.
+                // and distortion about 0.86.
                 float dif = Mathf.Abs(((Dimensions[i].rangeLow + Dimensions[i].rangeHigh) / 2) - radio.Frequency);
                 // Both values ease toward their targets at rates scaled by frame time, so the
                 // noise fades rather than jumps.
-                result1 = Mathf.Lerp(result1 ,Mathf.Lerp(0, 1, Mathf.InverseLerp(5, 10, dif)), Time.deltaTime * 9);
-                result2 = Mathf.Lerp(result2, Mathf.Lerp(0, 2, Mathf.InverseLerp(3, 10, dif)), Time.deltaTime * 5);
-                StaticNoise.color = new Color(255, 255, 255, result1);
+                staticAlpha = Mathf.Lerp(staticAlpha ,Mathf.Lerp(0, 1, Mathf.InverseLerp(5, 10, dif)), Time.deltaTime * 9);
+                distortion = Mathf.Lerp(distortion, Mathf.Lerp(0, 2, Mathf.InverseLerp(3, 10, dif)), Time.deltaTime * 5);
+                StaticNoise.color = new Color(255, 255, 255, staticAlpha);
 
                 GrainModel.Settings grainSettings = new GrainModel.Settings();
-                grainSettings.intensity = result2/2;
+                grainSettings.intensity = distortion/2;
                 grainSettings.size = 0.3f;
 
 
                 ChromaticAberrationModel.Settings chromaticSettings = new ChromaticAberrationModel.Settings();
-                chromaticSettings.intensity = result2;
+                chromaticSettings.intensity = distortion;
 
                 ppb.profile.chromaticAberration.settings = chromaticSettings;
                 ppb.profile.grain.settings = grainSettings;
 
-                // result2 runs from 0 to 2, so volume goes from 0.1 at the centre to 1 far from
+                // distortion runs from 0 to 2, so volume goes from 0.1 at the centre to 1 far from
                 // it.
-                StaticSound.volume = Mathf.Lerp(0.1f, 1f, result2/2);
+                StaticSound.volume = Mathf.Lerp(0.1f, 1f, distortion/2);
                 
             }else{
                 Dimensions[i].RoomRoot.SetActive(false);
